@@ -83,7 +83,7 @@ public static class Level
 		Player_mvmts p = player.GetComponent<Player_mvmts>();
 		Console.WriteLine($"{step}:\n  player {player.transform.position}, velocity y {player.GetComponent<Rigidbody2D>().velocity.y}, "
 			+ $"riding {player.transform.parent != null}, camera {mainCamera.transform.position}, platform {platform.transform.position}, "
-			+ $"walrus {walrus.transform.position}, score {p.pointdisplay.text}, "
+			+ $"lift {lift.transform.position}, walrus {walrus.transform.position}, score {p.pointdisplay.text}, "
 			+ $"hearts {GameObject.all.FindAll(o => o.name.StartsWith("Heart")).Count}, enemy {GameObject.all.Contains(enemy)}, "
 			+ $"home {p.homescreen.activeSelf}, lost {p.losecreen.activeSelf}");
 	}

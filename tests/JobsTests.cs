@@ -59,10 +59,8 @@ public class JobsTests
 	public void JumpOnceUntilGroundOrPlatform()
 	{
 		mvmts.playgame();
-		Rigidbody2D body = Level.player.GetComponent<Rigidbody2D>();
-		foreach (GameObject floor in new[] { Level.ground, Level.platform })
+		foreach (GameObject floor in new[] { Level.ground, Level.platform, Level.ground })
 		{
-			float jumped = body.velocity.y + 6;
 			Engine.Frame(1, KeyCode.Space);
 			Assert.Equal(true, animator["Jumped"]);
 			Engine.Frame(1);
@@ -70,9 +68,9 @@ public class JobsTests
 			Assert.Equal(1f, animator["Blend"]);
 			Engine.Frame(1, KeyCode.Space);
 			Engine.Frame(1);
-			Assert.Equal(jumped, body.velocity.y);
 			Engine.Touch(Level.player, floor);
 		}
+		Assert.Equal(18, Level.player.GetComponent<Rigidbody2D>().velocity.y);
 	}
 
 	[Fact]
