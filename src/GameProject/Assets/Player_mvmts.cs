@@ -16,7 +16,7 @@ public class Player_mvmts : MonoBehaviour
 	public int atk;
 	private Rigidbody2D rb;
 	public GameObject atkRange;
-	Animator player;
+	Animator animator;
 	private bool grounded;
 
 	// Start is called before the first frame update
@@ -28,7 +28,7 @@ public class Player_mvmts : MonoBehaviour
 		losecreen.SetActive(false);
 		Time.timeScale = 0;
 		atk = 0;
-		player = gameObject.GetComponent<Animator>();
+		animator = gameObject.GetComponent<Animator>();
 		rb = gameObject.GetComponent<Rigidbody2D>();
 		grounded = true;
 	}
@@ -75,7 +75,7 @@ public class Player_mvmts : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		Mnmts(); 
+		Movements(); 
 		lifeCheck();
 		if (point == 10)
         {
@@ -83,48 +83,48 @@ public class Player_mvmts : MonoBehaviour
         }
 	}
 
-	private void Mnmts()
+	private void Movements()
 	{
 		if (Input.GetKey(KeyCode.A))
 		{
 			transform.position += new Vector3(-1, 0, 0) * speed * Time.deltaTime;
 			transform.rotation = new Quaternion(0, 180, 0, 0);
-			player.SetFloat("Blend", 3);
+			animator.SetFloat("Blend", 3);
 		}
 		if (Input.GetKey(KeyCode.D))
 		{
 			transform.position += new Vector3(1, 0, 0) * speed * Time.deltaTime;
 			transform.rotation = new Quaternion(0, 0, 0, 0);
-			player.SetFloat("Blend", 3);
+			animator.SetFloat("Blend", 3);
 		}
 		if (Input.GetKeyDown(KeyCode.Space) && grounded)
 		{
 			rb.AddForce(Vector2.up * jumpForce, ForceMode2D.Impulse);
 			grounded = false;
-			player.SetBool("Jumped", true);
+			animator.SetBool("Jumped", true);
 		}
 		if (Input.GetKey(KeyCode.E))
 		{
 			atk = 10;
-			player.SetBool("Attacked", true);
+			animator.SetBool("Attacked", true);
 
 		}
 		if (Input.GetKeyUp(KeyCode.Space))
         {
-			player.SetBool("Jumped", false);
-			player.SetFloat("Blend", 1);
+			animator.SetBool("Jumped", false);
+			animator.SetFloat("Blend", 1);
 
 		}
 		if (Input.GetKeyUp(KeyCode.E))
 		{
 			atk = 0;
-			player.SetBool("Attacked", false);
-			player.SetFloat("Blend", 1);
+			animator.SetBool("Attacked", false);
+			animator.SetFloat("Blend", 1);
 
 		}
 		if (Input.GetKeyUp(KeyCode.A) || Input.GetKeyUp(KeyCode.D))
         {
-			player.SetFloat("Blend", 1);
+			animator.SetFloat("Blend", 1);
 		}
 	}
 	private void OnCollisionEnter2D(Collision2D collision)
