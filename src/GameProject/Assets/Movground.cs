@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Movground : MonoBehaviour
 {
-    private float i = 1;
+    private float direction = 1;
     
     public float speed = 4;
     // Start is called before the first frame update
@@ -14,7 +14,7 @@ public class Movground : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.position += new Vector3(i, 0, 0) * speed * Time.deltaTime;
+        transform.position += new Vector3(direction, 0, 0) * speed * Time.deltaTime;
     }
     private void OnCollisionEnter2D(Collision2D collision)
     {
@@ -33,11 +33,11 @@ public class Movground : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.gameObject.tag == "point_1") {
-            i = -1;
+            direction = -1;
         }
         if (collision.gameObject.tag == "point_2")
         {
-            i = 1;
+            direction = 1;
         }
     }
 }

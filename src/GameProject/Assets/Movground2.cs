@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Movground2 : MonoBehaviour
 {
-    private float i = 1;
+    private float direction = 1;
 
     public float speed = 4;
     
     // Update is called once per frame
     void Update()
     {
-        transform.position += new Vector3(0, i, 0) * speed * Time.deltaTime;
+        transform.position += new Vector3(0, direction, 0) * speed * Time.deltaTime;
     }
     private void OnCollisionEnter2D(Collision2D collision)
     {
@@ -29,11 +29,11 @@ public class Movground2 : MonoBehaviour
     {
         if (collision.gameObject.tag == "point_1")
         {
-            i = -1;
+            direction = -1;
         }
         if (collision.gameObject.tag == "point_2")
         {
-            i = 1;
+            direction = 1;
         }
     }
 }

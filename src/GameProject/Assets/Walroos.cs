@@ -3,7 +3,7 @@ using UnityEngine;
 public class Walroos : MonoBehaviour
 {
     public float speed = 4f;
-    private float i = 1;
+    private float direction = 1;
 
     // Start is called before the first frame update
     void Start()
@@ -14,18 +14,18 @@ public class Walroos : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.position += new Vector3(i, 0, 0) * speed * Time.deltaTime;
+        transform.position += new Vector3(direction, 0, 0) * speed * Time.deltaTime;
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.gameObject.tag == "point_1")
         {
-            i = -1;
+            direction = -1;
             transform.rotation = new Quaternion(0, 180, 0, 0);
         }
         if (collision.gameObject.tag == "point_2")
         {
-            i = 1;
+            direction = 1;
             transform.rotation = new Quaternion(0, 0, 0, 0);
         }
     }
